@@ -18,6 +18,7 @@ public static class Host
             try { Command(line); }
             catch (Exception e) { Console.WriteLine("error: " + (e.InnerException ?? e).Message); }
         }
+        if (Application.quitRequested) Console.WriteLine("quit");
     }
 
     public static void Start() =>
@@ -57,7 +58,6 @@ public static class Host
         }
         for (int i = 0; i < frames; i++) PlayerLoop.Frame();
         if (a[0] == "look") Look();
-        if (Application.quitRequested) Console.WriteLine("quit");
     }
 
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
