@@ -25,10 +25,10 @@ public class WheelAlignment : MonoBehaviour
     
     public virtual void Start()
     {
-        if (!(acoplado))
+        if (!acoplado)
         {
-            // When unhitched, spin is read from this wheel's own collider, so line 51 only uses
-            // the other collider while hitched.
+            // A wheel off the trailer reads its spin from its own collider; a trailer wheel reads
+            // CorrespondingColliderRotation while hitched.
             CorrespondingColliderRotation = CorrespondingCollider;
         }
     }
@@ -48,26 +48,26 @@ public class WheelAlignment : MonoBehaviour
             // No ground below: the wheel hangs at full suspension extension.
             transform.position = wheelWorldPosition - (CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance);
         }
-        transform.rotation = (CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0));
+        transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0);
         if (cfgJoint)
         {
             // engancheAcoplado must be assigned whenever acoplado is set and cfgJoint exists.
             if (acoplado && engancheAcoplado.enganchado)
             {
                 // rpm times 6 gives degrees per second: 100 rpm is 600°/s, 12° in a 0.02 s frame.
-                RotationValue += ((CorrespondingColliderRotation.rpm * 6) * Time.deltaTime);
+                RotationValue += CorrespondingColliderRotation.rpm * 6 * Time.deltaTime;
                 cfgJoint.zMotion = ConfigurableJointMotion.Locked;
             }
             else
             {
-                RotationValue += ((CorrespondingCollider.rpm * 6) * Time.deltaTime);
+                RotationValue += CorrespondingCollider.rpm * 6 * Time.deltaTime;
                 cfgJoint.zMotion = ConfigurableJointMotion.Free;
                 CorrespondingCollider.brakeTorque = 1000;
             }
         }
         else
         {
-            RotationValue += ((CorrespondingCollider.rpm * 6) * Time.deltaTime);
+            RotationValue += CorrespondingCollider.rpm * 6 * Time.deltaTime;
         }
         WheelHit CorrespondingGroundHit;
         CorrespondingCollider.GetGroundHit(out CorrespondingGroundHit);
