@@ -37,11 +37,11 @@ public class LoadLevelButton : MonoBehaviour {
 		
 		if(nivelDesbloqueado){
 		GetComponent<GUITexture>().texture=Resources.Load("BotonLevel"+levelToLoad) as Texture;
-		levelStars.GetComponent<GUITexture>().texture=Resources.Load("Stars_"+star) as Texture;
+		levelStars.texture=Resources.Load("Stars_"+star) as Texture;
 		}
 		else{
 		GetComponent<GUITexture>().texture=Resources.Load("BotonLevelCandado") as Texture;
-		levelStars.GetComponent<GUITexture>().texture=Resources.Load("Stars_0") as Texture;
+		levelStars.texture=Resources.Load("Stars_0") as Texture;
 		}
 	}
 	

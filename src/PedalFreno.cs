@@ -16,10 +16,9 @@ public class PedalFreno : MonoBehaviour
 				if (guiTexture.HitTest( touch.position ))
 				{
 					// Alpha is set to 0.45 while pressed but never restored here.
-					float alphaValue = 0.45f;
-					Color cc = guiTexture.color;
-					cc.a = alphaValue;
-					guiTexture.color = cc;
+					Color color = guiTexture.color;
+					color.a = 0.45f;
+					guiTexture.color = color;
 					brake=1;
 				}
 				}
@@ -28,18 +27,16 @@ public class PedalFreno : MonoBehaviour
 		{
 			if (Input.GetMouseButton(0) && guiTexture.HitTest( Input.mousePosition ))
 		   {
-			float alphaValue = 0.45f;
-			Color cc = guiTexture.color;
-			cc.a = alphaValue;
-			guiTexture.color = cc;
+			Color color = guiTexture.color;
+			color.a = 0.45f;
+			guiTexture.color = color;
 			brake=1;
 		  }
 		if (Input.GetKey(KeyCode.S)) 
 		  {
-			float alphaValue = 0.45f;
-			Color cc = guiTexture.color;
-			cc.a = alphaValue;
-			guiTexture.color = cc;
+			Color color = guiTexture.color;
+			color.a = 0.45f;
+			guiTexture.color = color;
 			brake=1;
 		  }
 		}

@@ -5,7 +5,7 @@ public class Trailer : MonoBehaviour {
     public AudioClip CrashSound;
     void Start()
     {
-        levelManager = (LevelManager)GameObject.FindGameObjectWithTag("LevelManager").GetComponent(typeof(LevelManager));
+        levelManager = GameObject.FindGameObjectWithTag("LevelManager").GetComponent<LevelManager>();
     }
 
     void OnCollisionEnter(Collision collision)

@@ -151,11 +151,10 @@ if(tipoBoton == Boton.cameraa){
      public virtual void  Update (){
      // Forced every frame, so a colour alpha set in the inspector or elsewhere is overwritten with
      // 0.38.
-     float alphainit=0.38f;
        
      
   Color color = guiTexture.color;
-  color.a=alphainit;
+  color.a=0.38f;
   guiTexture.color = color;
     
      if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android){
