@@ -2,12 +2,12 @@ using System;
 using UnityEngine;
 using Boo.Lang.Runtime;
 
+/// <summary>
+/// Eight anchors on screen edges and corners; none for the centre.
+/// </summary>
 [Serializable]
 public enum AlignmentScreenpoint
 {
-    /// <summary>
-    /// Eight anchors on screen edges and corners; none for the centre.
-    /// </summary>
     TopLeft,
     
     TopMiddle,

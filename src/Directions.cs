@@ -2,12 +2,12 @@ using System;
 using UnityEngine;
 using Boo.Lang.Runtime;
 
+/// <summary>
+/// Declaration order gives the underlying values 0, 1 and 2.
+/// </summary>
 [Serializable]
 public enum Directions
 {
-    /// <summary>
-    /// Declaration order gives the underlying values 0, 1 and 2.
-    /// </summary>
     derecha,
     
     izquierda,

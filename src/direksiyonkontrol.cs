@@ -1,12 +1,12 @@
 using System;
 using UnityEngine;
 
+/// <summary>
+/// Start and Update have empty bodies; this component adds no behaviour.
+/// </summary>
 [Serializable]
 public class direksiyonkontrol : MonoBehaviour
 {
-    /// <summary>
-    /// Start and Update have empty bodies; this component adds no behaviour.
-    /// </summary>
     public virtual void Start()
     {
     }
